@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+using FluffyUnderware.Curvy;
+public class Octarious : MonoBehaviour {
+
+	public GameObject levelcomplete;
+
+	
+	void Start () {
+		
+	}
+	void FixedUpdate()
+	{
+		// Needs exactly 11 kills and the boss bar at half or less.
+		if(GamePlayMenuHandler.EnemiesKilled == 11 && GameObject.Find("EnemyHealth").GetComponent<Image>().fillAmount <= 0.5)
+		{
+			// Checked each physics step; completion follows seven seconds after this first holds.
+			Invoke("Complete", 7f);
+		}
+		else
+		{
+			levelcomplete.SetActive(false);
+		}
+	}
+
+	public void Complete()
+	{
+		GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().LevelCompletedFunctionn();
+	}
+}
