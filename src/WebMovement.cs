@@ -61,8 +61,9 @@ public class WebMovement : MonoBehaviour
             GetComponent<AudioSource>().Play();
             
             // A bar at or below 0.2 would be emptied by this hit, so the enemy is killed here
-            // instead of through ReduceEnemyHealth.
-            if (other.gameObject.GetComponent<IndividualEnemyHealth1>().healthimage.fillAmount <= 0.2f)
+            // instead of through ReduceEnemyHealth. Four hits leave 0.20000003 in float
+            // arithmetic, hence the small margin: the fifth hit kills.
+            if (other.gameObject.GetComponent<IndividualEnemyHealth1>().healthimage.fillAmount <= 0.2001f)
             {
                 Destroy(other.gameObject.GetComponent<Rigidbody>());
                 Destroy(other.gameObject.GetComponent<CapsuleCollider>());
@@ -95,7 +96,7 @@ public class WebMovement : MonoBehaviour
         {
             GetComponent<AudioSource>().Play();
 
-            if (other.gameObject.GetComponent<IndividualEnemyHealth>().healthimage.fillAmount <= 0.2f)
+            if (other.gameObject.GetComponent<IndividualEnemyHealth>().healthimage.fillAmount <= 0.2001f)
             {
                 Destroy(other.gameObject.GetComponent<Rigidbody>());
                 Destroy(other.gameObject.GetComponent<CapsuleCollider>());
