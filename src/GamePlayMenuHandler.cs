@@ -19,7 +19,7 @@ public class GamePlayMenuHandler : MonoBehaviour
     // One kill of an enemy tagged Enemy2.
     public void EnemyCountt()
     {
-        EnemiesKilled++;
+        EnemyCount();
     }
 
     public void LevelCompletedFunctionn()
