@@ -4,6 +4,7 @@ using FluffyUnderware.Curvy;
 public class Octarious : MonoBehaviour {
 
 	public GameObject levelcomplete;
+	bool completing;
 
 	
 	void Start () {
@@ -14,8 +15,10 @@ public class Octarious : MonoBehaviour {
 		// Needs exactly 11 kills and the boss bar at half or less.
 		if(GamePlayMenuHandler.EnemiesKilled == 11 && GameObject.Find("EnemyHealth").GetComponent<Image>().fillAmount <= 0.5)
 		{
-			// Checked each physics step; completion follows seven seconds after this first holds.
-			Invoke("Complete", 7f);
+			// Checked each physics step; completing latches so that completion follows once, seven
+			// seconds after this first holds.
+			if(!completing) Invoke("Complete", 7f);
+			completing = true;
 		}
 		else
 		{

@@ -62,6 +62,9 @@ public class LevelTests
         Assert.False(level.levelcomplete.activeSelf);
         Engine.Frame(0.2f);
         Assert.Equal(completes, level.levelcomplete.activeSelf);
+        level.levelcomplete.SetActive(false);
+        Engine.Frame(7);
+        Assert.False(level.levelcomplete.activeSelf);
     }
 
     [Fact]
