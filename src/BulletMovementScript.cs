@@ -91,9 +91,9 @@ public class BulletMovementScript : MonoBehaviour {
         {
             GetComponent<AudioSource>().Play();
             canvas.transform.GetChild(0).gameObject.SetActive(true);
-            // The hit is scaled by the frame time even though it happens once. For example, 5 at
-            // 60 fps removes about 0.083 of the bar.
-            phealth.GetComponent<Image>().fillAmount -= hitamount * Time.deltaTime;
+            // The hit is scaled by the physics step, not the frame time, so it is the same at any
+            // frame rate. For example, 5 removes 0.1 of the bar.
+            phealth.GetComponent<Image>().fillAmount -= hitamount * Time.fixedDeltaTime;
             Destroy(gameObject);
         }
         else

@@ -236,7 +236,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time, deltaTime;
+        public static float time, deltaTime, fixedDeltaTime = 0.02f;
     }
 
     public struct Vector3

@@ -55,14 +55,14 @@ public class EnemyTests
         Engine.Frame(frame);
         robber.GetComponent<RobberHandler>().RobberFire();
         GameObject bullet = GameObject.Find("Bullet");
-        Engine.Frame(frame);
+        Engine.Frame(0.1f);
         Assert.Equal(new Vector3(0, 1, 70), bullet.transform.position);
         Engine.Collide(bullet.GetComponent<Collider>(), level.player.GetComponent<BoxCollider>());
         Assert.Equal(1, level.health.fillAmount);
         Engine.Collide(bullet.GetComponent<Collider>(), level.player.GetComponent<CapsuleCollider>());
         Assert.True(bullet.GetComponent<AudioSource>().isPlaying);
         Assert.True(level.flash.activeSelf);
-        Assert.Equal(1 - rate * frame, level.health.fillAmount, 5);
+        Assert.Equal(1 - rate * 0.02f, level.health.fillAmount, 5);
         Engine.Frame(frame);
         Assert.Null(GameObject.Find("Bullet"));
 
