@@ -48,7 +48,7 @@ public class GangSterHandler : MonoBehaviour
             anim.Play("Death");
 
         }
-            agent.SetDestination(player.transform.position);
+            if (agent.enabled) agent.SetDestination(player.transform.position);
         distance = Vector3.Distance(transform.position, player.transform.position);
         
 

@@ -140,10 +140,10 @@ public class EnemyTests
         Engine.Frame(frame);
         Assert.True(Plays(gangster, "Run"));
         Assert.True(agent.enabled);
-        Assert.Equal(level.player.transform.position, agent.destination);
         level.player.transform.position = new Vector3(0, 0, 80);
         Engine.Frame(frame);
         Assert.True(Plays(gangster, "Fire"));
+        Assert.Equal(level.player.transform.position, agent.destination);
         Engine.Enter(gangster.GetComponent<BoxCollider>(), level.player.GetComponent<CapsuleCollider>());
         Assert.False(gangster.GetComponent<SplineController>().enabled);
         gangster.GetComponent<IndividualEnemyHealth>().isDead = true;
