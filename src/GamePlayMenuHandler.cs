@@ -22,7 +22,7 @@ public class GamePlayMenuHandler : MonoBehaviour
         EnemyCount();
     }
 
-    public void LevelCompletedFunctionn()
+    public void LevelCompletedFunction()
     {
         levelcomplete.SetActive(true);
     }

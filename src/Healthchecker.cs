@@ -21,6 +21,6 @@ public class Healthchecker : MonoBehaviour {
 		}
 
 		public void Levelcomplete () {
-				GameObject.Find ("MenusHandler").GetComponent<GamePlayMenuHandler> ().LevelCompletedFunctionn ();
+				GameObject.Find ("MenusHandler").GetComponent<GamePlayMenuHandler> ().LevelCompletedFunction ();
 		}
 }

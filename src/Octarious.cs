@@ -28,6 +28,6 @@ public class Octarious : MonoBehaviour {
 
 	public void Complete()
 	{
-		GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().LevelCompletedFunctionn();
+		GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().LevelCompletedFunction();
 	}
 }
