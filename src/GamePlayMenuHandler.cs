@@ -17,7 +17,7 @@ public class GamePlayMenuHandler : MonoBehaviour
     }
 
     // One kill of an enemy tagged Enemy2.
-    public void EnemyCountt()
+    public void Enemy2Count()
     {
         EnemyCount();
     }

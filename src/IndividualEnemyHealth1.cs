@@ -28,7 +28,7 @@ public class IndividualEnemyHealth1 : MonoBehaviour
 			Destroy(GetComponent<Rigidbody>());
 			Destroy(GetComponent<CapsuleCollider>());
 			GetComponent<Animator>().Play("Death");
-			GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().EnemyCountt();
+			GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().Enemy2Count();
 			
 		}
 		

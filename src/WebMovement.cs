@@ -73,7 +73,7 @@ public class WebMovement : MonoBehaviour
             other.gameObject.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject.SetActive(true);
 
             other.gameObject.GetComponent<Animator>().Play("Death");
-            GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().EnemyCountt();
+            GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().Enemy2Count();
 
 
 

@@ -37,7 +37,7 @@ public class LevelTests
         GamePlayMenuHandler.EnemiesKilled = 3;
         Engine.Frame(frame);
         Assert.False(level.levelcomplete.activeSelf);
-        GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().EnemyCountt();
+        GameObject.Find("MenusHandler").GetComponent<GamePlayMenuHandler>().Enemy2Count();
         Engine.Frame(frame);
         Assert.True(level.levelcomplete.activeSelf);
         level.levelcomplete.SetActive(false);
