@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class Healthchecker : MonoBehaviour {
 		int count;
-		public Healthchecker () {
-		}
-
 
 		void Start () {
 				count = 0;

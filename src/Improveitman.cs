@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class Improveitman : MonoBehaviour {
 		public Text  text;
-		public Improveitman () {
-		}
-
 
 		// Use this for initialization
 		void Start () {
