@@ -62,7 +62,7 @@ public class EnemyTests
         Engine.Collide(bullet.GetComponent<Collider>(), level.player.GetComponent<CapsuleCollider>());
         Assert.True(bullet.GetComponent<AudioSource>().isPlaying);
         Assert.True(level.flash.activeSelf);
-        Assert.Equal(1 - rate * 0.02f, level.health.fillAmount, 5);
+        Assert.Equal(1 - rate * Time.fixedDeltaTime, level.health.fillAmount, 5);
         Engine.Frame(frame);
         Assert.Null(GameObject.Find("Bullet"));
 
